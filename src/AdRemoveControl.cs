@@ -9,7 +9,7 @@ public class AdRemoveControl
 	
 	public AdRemoveControl ()
 	{
-		IsAdRemoved = true;
+		IsAdRemoved = GetAdRemoved ();
 	}
 	
 	public bool IsAdRemoved { get; set; }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Tianti;
+using Obberel;
 
 /// <summary>
 /// Names used as analytics keys for currencies, items and stages; renaming one makes later reports

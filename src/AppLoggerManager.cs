@@ -1,5 +1,5 @@
 using UnityEngine;
-using Tianti;
+using Obberel;
 
 public class AppLoggerManager : MonoSingleton<AppLoggerManager>
 {

@@ -1,6 +1,6 @@
 using Garlalor;
 using System;
-using Tianti;
+using Obberel;
 using UnityEngine;
 
 public class AppModel

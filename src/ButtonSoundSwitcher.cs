@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using TinyTeam.UI;
 
 /// <summary>
 /// Toggles the game's sound and shows one of two images for the on and off states.

@@ -3,7 +3,6 @@ using Garlalor;
 using Garlalor.Utils;
 using Prime31;
 using UnityEngine;
-using UnityEngine.Tilemaps;
 
 /// <summary>
 /// Editor part handle: dragged on the map grid and double-clicked to hand the part to the factory.

@@ -1,5 +1,4 @@
 using System.IO;
-using Enderlook.Unity.Pickles;
 using Garlalor.Utils;
 using UnityEngine;
 public class DebugGoldenKey : IDebugPage

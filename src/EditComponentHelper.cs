@@ -7,9 +7,9 @@ using UnityEngine;
 /// Prepares a placed part for editing: puts it on the editor layer, turns off its game behaviour
 /// and swaps its 2D physics for a 3D box collider.
 /// </summary>
-public class EditComponentHelper
+public static class EditComponentHelper
 {
-    public static void InitStartEdit(GameObject target)
+    public static void InitStartEdit(this GameObject target)
     {
         // Set Layer
         target.layer = 14;

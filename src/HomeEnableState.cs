@@ -7,8 +7,8 @@ public class HomeEnableState : SKState<Home>
 {
     public override void begin()
     {
-        // DisplayScreen shows the home screen. Any other value opens the level panel directly.
-        if(App.Instance.Model.InToHomeAction== ToHomeAction.DisplayScreen)
+        // HomeScreen shows the home screen. Any other value opens the level panel directly.
+        if(App.Instance.Model.InToHomeAction== IntoHomeAction.HomeScreen)
         {
             _context.GetView<HomeScreen>().Activate();
             _context.GetView<RabbitLevelPanel>().Deactivate();

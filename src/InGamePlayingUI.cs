@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Garlalor.Utils;
-using TinyTeam.UI;
 using UnityEngine;
 using UnityEngine.UI;
 

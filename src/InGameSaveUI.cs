@@ -2,7 +2,6 @@ using Garlalor.Utils;
 using Velletec;
 using UnityEngine;
 using UnityEngine.UI;
-using TinyTeam.UI;
 
 /// <summary>
 /// Death screen offering revive with a mooncake, a rewarded video, restart or return to level

@@ -4,7 +4,6 @@ using Garlalor.Utils;
 using Prime31;
 using UnityEngine;
 using UnityEngine.UI;
-using TinyTeam.UI;
 
 /// <summary>
 /// Win screen: drops the earned carrots, counts the carrot total up and offers next level, restart

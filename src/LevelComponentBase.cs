@@ -1,5 +1,4 @@
 using UnityEngine;
-using NaughtyAttributes;
 using Velletec.TopFinding;
 
 /// <summary>
@@ -91,7 +90,7 @@ public class LevelComponentBase : RabbitTriggerable, IFloorCollider
         // a floor at y=2 puts the piece at y=6.
         Vector2 pos = new Vector2(transform.position.x, transform.position.y - 1.5f);
         Vector2 size = new Vector2(16.60281f, 0.5f);
-        RaycastHit2D hit = Physics2D.BoxCast(pos, size, 0f, Vector2.down, Layers.onlyIncluding(9));
+        RaycastHit2D hit = Physics2D.BoxCast(pos, size, 0f, Vector2.down, Mathf.Infinity, Layers.onlyIncluding(9));
 
         if (hit.collider == null)
         {

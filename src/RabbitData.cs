@@ -23,10 +23,10 @@ public class RabbitData
     public Sprite Icon;
 
     /// <summary>
-    /// Any language other than CH gets the English name.
+    /// Any language other than Chinese gets the English name.
     /// </summary>
     public string GetName(LanguageType type)
     {
-        return type == LanguageType.CH ? NameCH : NameEn;
+        return type == LanguageType.Chinese ? NameCH : NameEn;
     }
 }

@@ -109,7 +109,7 @@ public class RabbitGround : ElementBehavior<Rabbit>
         for (var i = 0; i < _chackPoints.Count; i++)
         {
             var hit = Physics2D.Raycast(_chackPoints[i].position,
-                Vector2.down, float.MaxValue, TopFinding.Layers.onlyIncluding(9, 13));
+                Vector2.down, float.MaxValue, Velletec.TopFinding.Layers.onlyIncluding(9, 13));
             if (hit.distance < minimumDistance && hit.collider != null && hit.collider.isTrigger == false)
             {
                 _hit = hit;

@@ -1,13 +1,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Garlalor.ModelSystem;
 using Garlalor.Utils;
 using Prime31.StateKit;
 using Obberel;
 using UnityEngine;
 using UnityEngine.UI;
-using TinyTeam.UI;
 
 
 /// <summary>

@@ -1,0 +1,5 @@
+public enum CameraState
+{
+    Standby,
+    Normal
+}

@@ -1,0 +1,9 @@
+namespace Garlalor
+{
+    public class ElementModel
+    {
+        public virtual void Reset()
+        {
+        }
+    }
+}

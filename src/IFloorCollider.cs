@@ -1,0 +1,4 @@
+public interface IFloorCollider
+{
+    void RabbitStepEnter(Rabbit rabbit);
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// A level piece set off by the Organ switch with the same id.
+/// </summary>
+public interface IOrgan
+{
+    int OrganID { get; }
+
+    void OrganTrigger();
+}

@@ -1,0 +1,8 @@
+public enum InGameState
+{
+    Loading,
+    Standby,
+    Playing,
+    End,
+    BallDead
+}

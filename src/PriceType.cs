@@ -1,0 +1,8 @@
+/// <summary>
+/// Serialized as int in RabbitConfig.
+/// </summary>
+public enum PriceType
+{
+    RMB,
+    Coin
+}

@@ -1,0 +1,7 @@
+public enum RabbitState
+{
+    Standby,
+    Playing,
+    Dead,
+    Stop
+}

@@ -1,0 +1,7 @@
+namespace Velletec
+{
+	public enum AdType
+	{
+		Nullable
+	}
+}

@@ -1,0 +1,9 @@
+namespace Velletec
+{
+	public enum AdUnitType
+	{
+		Banner,
+		Interstitial,
+		RewardVideo
+	}
+}

@@ -1,0 +1,56 @@
+// Stand-in for UnityEngine.Events' UnityEvent (runtime listeners only).
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+	public class UnityEvent
+	{
+		private readonly List<UnityAction> _listeners = new List<UnityAction>();
+
+		public void AddListener(UnityAction call)
+		{
+			_listeners.Add(call);
+		}
+
+		public void RemoveListener(UnityAction call)
+		{
+			_listeners.RemoveAll(listener => listener.Equals(call));
+		}
+
+		public void RemoveAllListeners()
+		{
+			_listeners.Clear();
+		}
+
+		public void Invoke()
+		{
+			foreach (UnityAction listener in _listeners.ToArray())
+			{
+				listener();
+			}
+		}
+	}
+
+	public class UnityEvent<T0>
+	{
+		private readonly List<UnityAction<T0>> _listeners = new List<UnityAction<T0>>();
+
+		public void AddListener(UnityAction<T0> call)
+		{
+			_listeners.Add(call);
+		}
+
+		public void RemoveAllListeners()
+		{
+			_listeners.Clear();
+		}
+
+		public void Invoke(T0 arg0)
+		{
+			foreach (UnityAction<T0> listener in _listeners.ToArray())
+			{
+				listener(arg0);
+			}
+		}
+	}
+}

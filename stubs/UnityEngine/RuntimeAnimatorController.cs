@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine's RuntimeAnimatorController.
+namespace UnityEngine
+{
+	public class RuntimeAnimatorController : Object
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine's Sprite.
+namespace UnityEngine
+{
+	public class Sprite : Object
+	{
+	}
+}

@@ -1,0 +1,58 @@
+// Stand-in for UnityEngine's Vector2.
+using System;
+
+namespace UnityEngine
+{
+	[Serializable]
+	public struct Vector2
+	{
+		public float x;
+		public float y;
+
+		public Vector2(float x, float y)
+		{
+			this.x = x;
+			this.y = y;
+		}
+
+		public static Vector2 down
+		{
+			get { return new Vector2(0f, -1f); }
+		}
+
+		public static Vector2 left
+		{
+			get { return new Vector2(-1f, 0f); }
+		}
+
+		public static Vector2 right
+		{
+			get { return new Vector2(1f, 0f); }
+		}
+
+		public static Vector2 MoveTowards(Vector2 current, Vector2 target, float maxDistanceDelta)
+		{
+			return Vector3.MoveTowards(current, target, maxDistanceDelta);
+		}
+
+		public static Vector2 operator +(Vector2 a, Vector2 b)
+		{
+			return new Vector2(a.x + b.x, a.y + b.y);
+		}
+
+		public static Vector2 operator *(Vector2 a, float d)
+		{
+			return new Vector2(a.x * d, a.y * d);
+		}
+
+		public static implicit operator Vector2(Vector3 v)
+		{
+			return new Vector2(v.x, v.y);
+		}
+
+		public static implicit operator Vector3(Vector2 v)
+		{
+			return new Vector3(v.x, v.y, 0f);
+		}
+	}
+}
