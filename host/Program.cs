@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -52,6 +53,8 @@ public static class Program
         SplashScene.Register();
         BasicComponentScene.Register();
         HomeScene.Register();
+        LevelStageScene.Register();
+        LevelFactoryScene.Register();
 
         UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
         Player.Step(FrameTime);
@@ -82,7 +85,8 @@ public static class Program
                 Frames();
                 break;
             case "gui":
-                GUILayout.Press(rest);
+                // Typed lines are trimmed, so a label is matched without its edge spaces.
+                GUILayout.Press(GUILayout.Shown.FirstOrDefault(label => label.Trim() == rest) ?? rest);
                 Frames();
                 break;
             case "guitext":

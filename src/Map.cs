@@ -151,7 +151,10 @@ public class Map : MonoBehaviour
     {
         for (var i = _floorParent.childCount - 1; i >= 0; i--)
         {
-            _floorParent.GetChild(i).gameObject.DestoryBaseRunTime();
+            // Off the map at once: Destroy waits for the frame's end, InitMap counts carrots before.
+            Transform child = _floorParent.GetChild(i);
+            child.SetParent(null);
+            child.gameObject.DestoryBaseRunTime();
         }
 
         for (var i = SpawnPointParent.childCount - 1; i >= 0; i--)

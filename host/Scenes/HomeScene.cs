@@ -46,16 +46,23 @@ public static class HomeScene
         SceneKit.Set(title, "EnglishObj", SceneKit.MakeText("English", title.gameObject, "English title").gameObject);
 
         var sound = SceneKit.Make<Button>("BtnSound", go);
+        sound.gameObject.AddComponent<RectTransform>();
+        sound.gameObject.AddComponent<TopUIFitter>();
         var switcher = sound.gameObject.AddComponent<ButtonSoundSwitcher>();
         SceneKit.Set(switcher, "_btn", sound);
         SceneKit.Set(switcher, "_default", SceneKit.Make<Image>("SoundOn", sound.gameObject));
         SceneKit.Set(switcher, "_pressed", SceneKit.Make<Image>("SoundOff", sound.gameObject));
+
+        SceneKit.Make<SunRotater>("Sun", go);
+        SceneKit.Make<Animator>("Cloud", go).gameObject.AddComponent<AnimatorRandomStarter>();
     }
 
     private static void BuildLevelPanel(GameObject go)
     {
         var panel = go.AddComponent<RabbitLevelPanel>();
         var entriesRoot = SceneKit.Make("Entries", go);
+        entriesRoot.AddComponent<RectTransform>();
+        entriesRoot.AddComponent<HeighUIFitter>();
         var entries = new List<LevelEntry>();
         for (int i = 1; i <= 12; i++)
         {

@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// The level map and one piece prefab per LevelComponentType, shared by the level scene and the
 /// level factory. Floors: a sliced sprite on the piece and a fitted box on a child, layer 9; items
-/// and hazards: a box on the piece, layer 13; walls (cage, door): layer 11. Positions are centres.
+/// and hazards: a box on the piece, layer 13; walls (cage, door): layer 11. A floor's position is its
+/// centre, an item's its base.
 /// </summary>
 public static class LevelPieces
 {
@@ -104,12 +105,12 @@ public static class LevelPieces
             ["_keyPrefab"] = Item<Key>("Key", LevelComponentType.Key, new Vector2(0.8f, 0.8f), true),
             ["_carrotLevelPrefab"] = Item<CarrotLevelStone>("CarrotLevel", LevelComponentType.CarrotLevel, new Vector2(0.8f, 1f), true),
             ["_carrotChapterPrefab"] = Item<CarrotChapterStone>("CarrotChapter", LevelComponentType.CarrotChapter, new Vector2(1.2f, 1.5f), true),
-            ["_mooncakePrefab"] = Item<Mooncake>("Mooncake", LevelComponentType.Mooncake, Vector2.zero, true),
+            ["_mooncakePrefab"] = Item<Mooncake>("Mooncake", LevelComponentType.Mooncake, null, true),
             ["_cactusPrefab"] = Item<Cactus>("Cactus", LevelComponentType.Cactus, new Vector2(0.8f, 1.2f), true),
             ["_organPrefab"] = Item<Organ>("Organ", LevelComponentType.Organ, new Vector2(1f, 1f), true),
             ["_dogPrefab"] = Item<Dog>("Dog", LevelComponentType.Dog, new Vector2(1.2f, 1f), true),
             ["_bigThornPrefab"] = Item<BigThorn>("BigThorn", LevelComponentType.BigThron, new Vector2(2f, 1.5f), true),
-            ["_catPrefab"] = Item<Cat>("Cat", LevelComponentType.Cat, Vector2.zero, true),
+            ["_catPrefab"] = Item<Cat>("Cat", LevelComponentType.Cat, null, true),
         };
         return _prefabs;
     }
@@ -152,10 +153,10 @@ public static class LevelPieces
     }
 
     /// <summary>
-    /// An item or hazard standing on its base: a box of that size on the piece, a trigger unless it
-    /// is met by contact (thorn, rock stone). Pieces with sensing children get them here.
+    /// An item or hazard standing on its base: a box of that size on the piece (none when the box is
+    /// on a child), a trigger unless it is met by contact (thorn, rock stone).
     /// </summary>
-    private static GameObject Item<T>(string name, LevelComponentType type, Vector2 size, bool trigger) where T : LevelComponentBase
+    private static GameObject Item<T>(string name, LevelComponentType type, Vector2? size, bool trigger) where T : LevelComponentBase
     {
         return Player.Prefab(name, go =>
         {
@@ -164,9 +165,9 @@ public static class LevelPieces
             sprite.sprite = SceneKit.Asset<Sprite>(name);
             var piece = go.AddComponent<T>();
             piece.Type = type;
-            if (size != Vector2.zero)
+            if (size.HasValue)
             {
-                Box(go, size, trigger);
+                Box(go, size.Value, trigger);
             }
 
             switch (piece)
