@@ -31,6 +31,7 @@ public class EditComponentEntry : MonoBehaviour
         GameObject component = Context.Context.Map.CreateLevelComponent(Type);
         // Takes x and y from the camera and keeps the piece's own z.
         component.transform.position = new Vector3(Context.Context.Camera.transform.position.x,Context.Context.Camera.transform.position.y,component.transform.position.z);
+        component.InitStartEdit();
         component.AddComponent<ComponentSetter>();
         Context.CreateComponentComplete();
     }
