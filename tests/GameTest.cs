@@ -27,6 +27,7 @@ public abstract class GameTest : IDisposable
     {
         Quit();
         UnityPurchasing.AnswerPaid = false;
+        Directory.Delete(Application.persistentDataPath, true);
     }
 
     protected static void Launch(string scene = "Splash", float seconds = 8)

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class PopupTests : GameTest
@@ -59,5 +60,11 @@ public class PopupTests : GameTest
         Assert.True(PlayerDataStorage.GetIsLevelHaveCoin(1));
         Assert.Equal(0, PlayerDataStorage.GetPurchaseMooncakeCount());
         Assert.Equal(0f, LevelCoinManager.Instance.CDPercent, 2);
+
+        PlayerDataStorage.SetCoinStartTime(DataFormater.ConvertDateTimeToTimeStamp(DateTime.Now.AddHours(-2)));
+        Quit();
+        Launch();
+        Do("click Home/HomeScreen/BtnStartGame", "wait 1");
+        Assert.Equal(0.75f, Object("Home/RabbitLevelPanel/CoinCD").GetComponent<Image>().fillAmount, 2);
     }
 }

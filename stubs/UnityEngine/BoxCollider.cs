@@ -5,12 +5,6 @@ namespace UnityEngine
 	{
 		[SerializeField] private Vector3 _size = new Vector3(1f, 1f, 1f);
 
-		public Vector3 size
-		{
-			get { return _size; }
-			set { _size = value; }
-		}
-
 		// Added beside a sprite, the box takes the sprite's size.
 		private void Awake()
 		{

@@ -5,13 +5,9 @@ namespace UnityEngine
 	{
 		internal Collision2D(Collider2D other)
 		{
-			collider = other;
 			Rigidbody2D body = other.AttachedBody;
 			gameObject = body != null ? body.gameObject : other.gameObject;
 		}
-
-		// The other collider.
-		public Collider2D collider { get; }
 
 		// The other side's body object, or its collider's object when it has no body.
 		public GameObject gameObject { get; }

@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine's Component and Behaviour.
-using System;
-
 namespace UnityEngine
 {
 	public class Component : Object
@@ -20,25 +18,9 @@ namespace UnityEngine
 			get { return _gameObject.transform; }
 		}
 
-		public string tag
-		{
-			get { return _gameObject.tag; }
-			set { _gameObject.tag = value; }
-		}
-
-		public bool CompareTag(string tag)
-		{
-			return _gameObject.CompareTag(tag);
-		}
-
 		public T GetComponent<T>()
 		{
 			return _gameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return _gameObject.GetComponent(type);
 		}
 
 		public T[] GetComponents<T>()

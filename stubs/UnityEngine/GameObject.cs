@@ -11,10 +11,6 @@ namespace UnityEngine
 		internal bool _asset;
 		internal bool _dontDestroy;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		/// <summary>
 		/// Made while Player.Prefab builds, it is an asset: never messaged nor found.
 		/// </summary>

@@ -8,7 +8,7 @@ namespace UnityEngine
 		public Vector3Int WorldToCell(Vector3 worldPosition)
 		{
 			Vector3 local = transform.InverseTransformPoint(worldPosition);
-			return new Vector3Int((int)MathF.Floor(local.x), (int)MathF.Floor(local.y), 0);
+			return new Vector3Int((int)MathF.Floor(local.x), (int)MathF.Floor(local.y));
 		}
 
 		public Vector3 CellToWorld(Vector3Int cellPosition)

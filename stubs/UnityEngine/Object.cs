@@ -42,11 +42,6 @@ namespace UnityEngine
 			return !(x == y);
 		}
 
-		public static implicit operator bool(Object exists)
-		{
-			return exists != null;
-		}
-
 		public override bool Equals(object other)
 		{
 			return (other is null || other is Object) && this == (Object)other;

@@ -34,23 +34,6 @@ namespace UnityEngine
 			Save();
 		}
 
-		public static string GetString(string key, string defaultValue = "")
-		{
-			return Data.Strings.TryGetValue(key, out string value) ? value : defaultValue;
-		}
-
-		public static void SetString(string key, string value)
-		{
-			Remove(key);
-			_store.Strings[key] = value;
-			Save();
-		}
-
-		public static bool HasKey(string key)
-		{
-			return Data.Ints.ContainsKey(key) || _store.Floats.ContainsKey(key) || _store.Strings.ContainsKey(key);
-		}
-
 		public static void DeleteKey(string key)
 		{
 			Remove(key);
@@ -91,7 +74,6 @@ namespace UnityEngine
 		{
 			Data.Ints.Remove(key);
 			_store.Floats.Remove(key);
-			_store.Strings.Remove(key);
 		}
 
 		private sealed class Store
@@ -99,8 +81,6 @@ namespace UnityEngine
 			public Dictionary<string, int> Ints { get; set; } = new Dictionary<string, int>();
 
 			public Dictionary<string, float> Floats { get; set; } = new Dictionary<string, float>();
-
-			public Dictionary<string, string> Strings { get; set; } = new Dictionary<string, string>();
 		}
 	}
 }

@@ -9,10 +9,5 @@ namespace UnityEngine
 		{
 			return minInclusive + (maxInclusive - minInclusive) * _random.NextSingle();
 		}
-
-		public static int Range(int minInclusive, int maxExclusive)
-		{
-			return maxExclusive > minInclusive ? _random.Next(minInclusive, maxExclusive) : minInclusive;
-		}
 	}
 }

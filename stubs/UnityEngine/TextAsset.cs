@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine's TextAsset.
-using System.Text;
-
 namespace UnityEngine
 {
 	public class TextAsset : Object
@@ -11,10 +9,5 @@ namespace UnityEngine
 		}
 
 		public byte[] bytes { get; }
-
-		public string text
-		{
-			get { return Encoding.UTF8.GetString(bytes); }
-		}
 	}
 }

@@ -176,7 +176,5 @@ namespace UnityEngine
 		public Vector2 offsetMin { get; set; }
 
 		public Vector2 offsetMax { get; set; }
-
-		public Vector2 sizeDelta { get; set; }
 	}
 }

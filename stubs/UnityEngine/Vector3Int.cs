@@ -8,13 +8,11 @@ namespace UnityEngine
 	{
 		public int x;
 		public int y;
-		public int z;
 
-		public Vector3Int(int x, int y, int z)
+		public Vector3Int(int x, int y)
 		{
 			this.x = x;
 			this.y = y;
-			this.z = z;
 		}
 	}
 }

@@ -3,12 +3,10 @@ namespace Prime31.StateKit
 {
 	public abstract class SKState<T>
 	{
-		protected SKStateMachine<T> _machine;
 		protected T _context;
 
-		internal void SetMachineAndContext(SKStateMachine<T> machine, T context)
+		internal void SetContext(T context)
 		{
-			_machine = machine;
 			_context = context;
 		}
 

@@ -14,7 +14,7 @@ namespace Prime31.StateKit
 
 		public void addState(SKState<T> state)
 		{
-			state.SetMachineAndContext(this, _context);
+			state.SetContext(_context);
 		}
 
 		public void changeState(SKState<T> state)
