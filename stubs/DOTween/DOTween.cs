@@ -37,9 +37,9 @@ namespace DG.Tweening
 				{
 					tween.Done = true;
 				}
-				else if (tween.Goto(tween.Elapsed + dt))
+				else
 				{
-					tween.Complete();
+					tween.Goto(tween.Elapsed + dt);
 				}
 			}
 

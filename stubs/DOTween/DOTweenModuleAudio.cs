@@ -10,7 +10,7 @@ namespace DG.Tweening
 			return DOTween.To(target, duration, () =>
 			{
 				float from = target.volume;
-				return progress => target.volume = from + (endValue - from) * progress;
+				return progress => target.volume = Mathf.Lerp(from, endValue, progress);
 			});
 		}
 	}

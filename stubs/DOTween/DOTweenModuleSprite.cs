@@ -13,7 +13,7 @@ namespace DG.Tweening
 				return progress =>
 				{
 					Color color = target.color;
-					target.color = new Color(color.r, color.g, color.b, from + (endValue - from) * progress);
+					target.color = new Color(color.r, color.g, color.b, Mathf.Lerp(from, endValue, progress));
 				};
 			});
 		}

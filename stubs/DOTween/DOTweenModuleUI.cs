@@ -10,7 +10,7 @@ namespace DG.Tweening
 			return DOTween.To(target, duration, () =>
 			{
 				float from = target.alpha;
-				return progress => target.alpha = from + (endValue - from) * progress;
+				return progress => target.alpha = Mathf.Lerp(from, endValue, progress);
 			});
 		}
 	}

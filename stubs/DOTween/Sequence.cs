@@ -36,9 +36,9 @@ namespace DG.Tweening
 			float time = progress >= 1f ? float.MaxValue : Elapsed;
 			foreach (KeyValuePair<float, Tween> item in _items)
 			{
-				if (!item.Value.Done && item.Key <= time && item.Value.Goto(time - item.Key))
+				if (!item.Value.Done && item.Key <= time)
 				{
-					item.Value.Complete();
+					item.Value.Goto(time - item.Key);
 				}
 			}
 		}

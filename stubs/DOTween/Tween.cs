@@ -20,8 +20,8 @@ namespace DG.Tweening
 
 		internal abstract void Apply(float progress);
 
-		// Moves the tween to the given time since its start; true once it reached its end.
-		internal bool Goto(float time)
+		// Moves the tween to the given time since its start and completes it once it reached its end.
+		internal void Goto(float time)
 		{
 			if (!_started)
 			{
@@ -31,7 +31,10 @@ namespace DG.Tweening
 
 			Elapsed = time;
 			Apply(Duration > 0f ? Math.Min(time / Duration, 1f) : 1f);
-			return time >= Duration;
+			if (time >= Duration)
+			{
+				Complete();
+			}
 		}
 
 		internal void Complete()

@@ -8,7 +8,6 @@ namespace DG.Tweening
 			if (complete && !t.Done && !t.TargetDestroyed)
 			{
 				t.Goto(float.MaxValue);
-				t.Complete();
 			}
 
 			t.Done = true;

@@ -35,12 +35,12 @@ namespace UnityEngine
 			}
 		}
 
-		// Enabled, on an active object and not on a body that is switched out of the simulation.
+		// Enabled and not on a body that is switched out of the simulation (for colliders of active objects).
 		internal bool InSimulation
 		{
 			get
 			{
-				if (!enabled || !gameObject.activeInHierarchy)
+				if (!enabled)
 				{
 					return false;
 				}

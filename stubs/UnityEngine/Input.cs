@@ -75,11 +75,8 @@ namespace UnityEngine
 			var candidates = new List<(GameObject, Vector3, Vector3)>();
 			foreach (BoxCollider collider in Object.FindObjectsOfType<BoxCollider>())
 			{
-				if (collider.gameObject.activeInHierarchy)
-				{
-					collider.GetBounds(out Vector3 min, out Vector3 max);
-					candidates.Add((collider.gameObject, min, max));
-				}
+				collider.GetBounds(out Vector3 min, out Vector3 max);
+				candidates.Add((collider.gameObject, min, max));
 			}
 			foreach (Collider2D collider in Physics2D.Colliders(~0))
 			{

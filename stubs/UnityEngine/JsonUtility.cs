@@ -75,9 +75,9 @@ namespace UnityEngine
 				placeholder.name = json.GetProperty("name").GetString();
 				return placeholder;
 			}
-			if (type.IsArray || type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+			Type itemType = SerializedFields.ItemType(type);
+			if (itemType != null)
 			{
-				Type itemType = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
 				var items = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(itemType));
 				foreach (JsonElement item in json.EnumerateArray())
 				{

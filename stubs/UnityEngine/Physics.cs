@@ -9,19 +9,22 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
 			hitInfo = new RaycastHit();
-			float length = MathF.Sqrt(direction.x * direction.x + direction.y * direction.y + direction.z * direction.z);
+			float length = MathF.Sqrt(direction.sqrMagnitude);
+			float dx = direction.x / length;
+			float dy = direction.y / length;
+			float dz = direction.z / length;
 			foreach (BoxCollider collider in Object.FindObjectsOfType<BoxCollider>())
 			{
-				if (!collider.gameObject.activeInHierarchy || (layerMask & (1 << collider.gameObject.layer)) == 0)
+				if ((layerMask & (1 << collider.gameObject.layer)) == 0)
 				{
 					continue;
 				}
 				collider.GetBounds(out Vector3 min, out Vector3 max);
 				float enter = float.NegativeInfinity;
 				float exit = float.PositiveInfinity;
-				if (Physics2D.Slab(origin.x, direction.x / length, min.x, max.x, ref enter, ref exit)
-					&& Physics2D.Slab(origin.y, direction.y / length, min.y, max.y, ref enter, ref exit)
-					&& Physics2D.Slab(origin.z, direction.z / length, min.z, max.z, ref enter, ref exit)
+				if (Physics2D.Slab(origin.x, dx, min.x, max.x, ref enter, ref exit)
+					&& Physics2D.Slab(origin.y, dy, min.y, max.y, ref enter, ref exit)
+					&& Physics2D.Slab(origin.z, dz, min.z, max.z, ref enter, ref exit)
 					&& enter >= 0f && enter <= maxDistance)
 				{
 					return true;

@@ -18,7 +18,7 @@ namespace UnityEngine
 		public static RaycastHit2D BoxCast(Vector2 origin, Vector2 size, float angle, Vector2 direction,
 			float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
 		{
-			BoxBounds(Vector3.zero, angle, new Vector3(1f, 1f, 1f), Vector3.zero, size, out Vector3 min, out Vector3 max);
+			BoxBounds(Vector3.zero, angle, Vector3.one, Vector3.zero, size, out Vector3 min, out Vector3 max);
 			return Cast(origin, max.x, max.y, direction, distance, layerMask);
 		}
 
@@ -39,7 +39,7 @@ namespace UnityEngine
 
 		public static Collider2D OverlapBox(Vector2 point, Vector2 size, float angle)
 		{
-			BoxBounds(point, angle, new Vector3(1f, 1f, 1f), Vector3.zero, size, out Vector3 boxMin, out Vector3 boxMax);
+			BoxBounds(point, angle, Vector3.one, Vector3.zero, size, out Vector3 boxMin, out Vector3 boxMax);
 			foreach (Collider2D collider in Colliders(DefaultRaycastLayers))
 			{
 				collider.GetBounds(out Vector3 min, out Vector3 max);
@@ -54,26 +54,23 @@ namespace UnityEngine
 		// After a fixed step: each pair that began to overlap gets its enter message on both sides.
 		internal static void Simulate()
 		{
-			List<Collider2D> colliders = Colliders(~0);
+			var colliders = Colliders(~0).ConvertAll(collider =>
+			{
+				collider.GetBounds(out Vector3 min, out Vector3 max);
+				return (collider, body: collider.AttachedBody, min, max);
+			});
 			var contacts = new HashSet<(Collider2D, Collider2D)>();
 			var entered = new List<(Collider2D, Collider2D)>();
 			for (int i = 0; i < colliders.Count; i++)
 			{
-				Rigidbody2D bodyA = colliders[i].AttachedBody;
-				colliders[i].GetBounds(out Vector3 minA, out Vector3 maxA);
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
-					Rigidbody2D bodyB = colliders[j].AttachedBody;
-					if ((object)bodyA == bodyB)
+					if ((object)colliders[i].body == colliders[j].body
+						|| !Overlaps(colliders[i].min, colliders[i].max, colliders[j].min, colliders[j].max))
 					{
 						continue;
 					}
-					colliders[j].GetBounds(out Vector3 minB, out Vector3 maxB);
-					if (!Overlaps(minA, maxA, minB, maxB))
-					{
-						continue;
-					}
-					(Collider2D, Collider2D) pair = (colliders[i], colliders[j]);
+					(Collider2D, Collider2D) pair = (colliders[i].collider, colliders[j].collider);
 					contacts.Add(pair);
 					if (!_contacts.Contains(pair) && !_contacts.Contains((pair.Item2, pair.Item1)))
 					{

@@ -16,7 +16,7 @@ namespace UnityEngine
 		private static readonly List<Object> _toDestroy = new List<Object>();
 		private static readonly Dictionary<string, Action> _scenes = new Dictionary<string, Action>();
 		private static readonly Dictionary<string, GameObject> _prefabs = new Dictionary<string, GameObject>();
-		private static readonly Dictionary<(Type, string), MethodInfo> _methods = new Dictionary<(Type, string), MethodInfo>();
+		private static readonly Dictionary<(Type, string), (MethodInfo, bool)> _methods = new Dictionary<(Type, string), (MethodInfo, bool)>();
 		private static string _pendingScene;
 		private static double _fixedTimeLeft;
 
@@ -85,8 +85,8 @@ namespace UnityEngine
 				Time.deltaTime = Time.fixedDeltaTime;
 				SendToLive("FixedUpdate");
 				Physics2D.Simulate();
-				Time.deltaTime = dt;
 			}
+			Time.deltaTime = dt;
 			Input.ProcessMouse();
 			RunStarts();
 			SendToLive("Update");
@@ -154,7 +154,7 @@ namespace UnityEngine
 				component._awoken = true;
 				Send(component, "Awake", null);
 			}
-			bool live = !component._destroyed && gameObject.activeInHierarchy && (!(component is Behaviour behaviour) || behaviour._enabled);
+			bool live = gameObject.activeInHierarchy && (!(component is Behaviour behaviour) || behaviour._enabled);
 			if (live != component._live)
 			{
 				component._live = live;
@@ -203,32 +203,35 @@ namespace UnityEngine
 		internal static object Invoke(Object target, string method, object arg)
 		{
 			Type type = target.GetType();
-			if (!_methods.TryGetValue((type, method), out MethodInfo found))
+			if (!_methods.TryGetValue((type, method), out (MethodInfo, bool) cached))
 			{
-				for (Type declaring = type; found == null && declaring != null; declaring = declaring.BaseType)
+				MethodInfo match = null;
+				for (Type declaring = type; match == null && declaring != null; declaring = declaring.BaseType)
 				{
 					foreach (MethodInfo candidate in declaring.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
 						if (candidate.Name == method && candidate.GetParameters().Length <= 1 && !candidate.IsGenericMethodDefinition)
 						{
-							found = candidate;
+							match = candidate;
 							break;
 						}
 					}
 				}
-				_methods[(type, method)] = found;
+				cached = (match, match != null && match.GetParameters().Length == 1);
+				_methods[(type, method)] = cached;
 			}
+			(MethodInfo found, bool takesArg) = cached;
 			if (found == null)
 			{
 				return null;
 			}
-			object[] args = found.GetParameters().Length == 0 ? null : new[] { arg };
-			return found.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
+			return found.Invoke(target, BindingFlags.DoNotWrapExceptions, null, takesArg ? new[] { arg } : null, null);
 		}
 
 		/// <summary>
 		/// Copies a GameObject tree with its components and serialized fields; references inside the
-		/// tree point at the copies. Returns the map from originals to copies.
+		/// tree point at the copies (a Transform's pose is copied by CloneTree: it has no serialized fields, a
+		/// RectTransform has its own). Returns the map from originals to copies.
 		/// </summary>
 		internal static Dictionary<Object, Object> Clone(GameObject original)
 		{
@@ -240,7 +243,7 @@ namespace UnityEngine
 			root.transform._localEulerAngles = original.transform.eulerAngles;
 			foreach (KeyValuePair<Object, Object> pair in map)
 			{
-				if (pair.Key is Component component && !(component is Transform) || pair.Key is RectTransform)
+				if (pair.Key is Component)
 				{
 					SerializedFields.CopyInto(pair.Key, pair.Value, map);
 				}

@@ -45,12 +45,23 @@ namespace UnityEngine
 			{
 				return true;
 			}
-			if (type.IsArray || type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+			Type itemType = ItemType(type);
+			if (itemType != null)
 			{
-				return type.IsArray ? type.GetArrayRank() == 1 && IsSerializable(type.GetElementType()) : IsSerializable(type.GetGenericArguments()[0]);
+				return (!type.IsArray || type.GetArrayRank() == 1) && IsSerializable(itemType);
 			}
 			return !type.IsGenericType && !type.IsAbstract && !typeof(Delegate).IsAssignableFrom(type) && type.Assembly != typeof(object).Assembly
 				&& (type.IsDefined(typeof(SerializableAttribute), false) || type.IsValueType && type.Assembly == typeof(Object).Assembly);
+		}
+
+		// The item type of an array or List<>, else null.
+		internal static Type ItemType(Type type)
+		{
+			if (type.IsArray)
+			{
+				return type.GetElementType();
+			}
+			return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
 		}
 
 		internal static void CopyInto(object from, object to, Dictionary<Object, Object> map)
