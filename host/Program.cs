@@ -107,9 +107,8 @@ public static class Program
 
     private static void Click(string path)
     {
-        GameObject target = SceneKit.Find(path);
-        Button button = target == null ? null : target.GetComponent<Button>();
-        if (button == null || !target.activeInHierarchy || !button.interactable)
+        Button button = Active<Button>(path);
+        if (button == null || !button.interactable)
         {
             Console.WriteLine("no active interactable button at " + path);
             return;
@@ -121,9 +120,8 @@ public static class Program
 
     private static void Slide(string path, float value)
     {
-        GameObject target = SceneKit.Find(path);
-        Slider slider = target == null ? null : target.GetComponent<Slider>();
-        if (slider == null || !target.activeInHierarchy)
+        Slider slider = Active<Slider>(path);
+        if (slider == null)
         {
             Console.WriteLine("no active slider at " + path);
             return;
@@ -131,6 +129,15 @@ public static class Program
 
         slider.value = value;
         Frames();
+    }
+
+    /// <summary>
+    /// The T on the object at path if that object is active in the hierarchy, else null.
+    /// </summary>
+    private static T Active<T>(string path) where T : Component
+    {
+        GameObject target = SceneKit.Find(path);
+        return target != null && target.activeInHierarchy ? target.GetComponent<T>() : null;
     }
 
     private static void Frames()

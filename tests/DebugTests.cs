@@ -43,12 +43,8 @@ public class DebugTests : GameTest
     public void ScenePiecesTurnAnimateAndFollowInTheirScenes()
     {
         Launch("Splash", 0);
-        GameObject cloud;
-        while ((cloud = Object("Home/HomeScreen/Cloud")) == null || !cloud.activeInHierarchy)
-        {
-            Player.Step(1 / 60f);
-        }
-
+        GameObject cloud = null;
+        RunUntil(() => (cloud = Object("Home/HomeScreen/Cloud")) != null && cloud.activeInHierarchy);
         var animator = cloud.GetComponent<Animator>();
         Assert.False(animator.enabled);
         Transform sun = Object("Home/HomeScreen/Sun").transform;

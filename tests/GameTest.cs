@@ -46,6 +46,21 @@ public abstract class GameTest : IDisposable
         Player.Reset();
     }
 
+    protected static void StartLevel(int number)
+    {
+        Launch();
+        App.Instance.StartLevel(number);
+        Do("wait 1.2");
+    }
+
+    protected static void RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 600 && !done(); i++)
+        {
+            Player.Step(1 / 60f);
+        }
+    }
+
     protected static void Do(params string[] lines)
     {
         foreach (var line in lines)
@@ -62,6 +77,11 @@ public abstract class GameTest : IDisposable
     protected static string TextOf(string path)
     {
         return Object(path).GetComponent<Text>().text;
+    }
+
+    protected static InGame InGame
+    {
+        get { return Object("InGame").GetComponent<InGame>(); }
     }
 
     protected static string Scene

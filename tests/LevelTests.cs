@@ -12,11 +12,6 @@ public class LevelTests : GameTest
 
     private int _x = 540;
 
-    private static InGame InGame
-    {
-        get { return Object("InGame").GetComponent<InGame>(); }
-    }
-
     [Fact]
     public void LevelSelectPagesThroughTheLevelsAndStartsTheOpenOne()
     {
@@ -155,13 +150,6 @@ public class LevelTests : GameTest
         Assert.Equal("", Errors.ToString());
     }
 
-    private static void StartLevel(int number)
-    {
-        Launch();
-        App.Instance.StartLevel(number);
-        Do("wait 1.2");
-    }
-
     /// <summary>
     /// Typed commands joined with ';'. "jump N [wait]" is the macro of the proven scripts: a touch
     /// (held 0.4 s when N is 0), N drag steps of 30 px, a release and a wait of 1 s by default.
@@ -185,14 +173,6 @@ public class LevelTests : GameTest
             }
 
             Do("release", "wait " + (words.Length > 2 ? words[2] : "1"));
-        }
-    }
-
-    private static void RunUntil(Func<bool> done)
-    {
-        for (int i = 0; i < 600 && !done(); i++)
-        {
-            Player.Step(1 / 60f);
         }
     }
 }

@@ -6,22 +6,10 @@ using Xunit;
 
 public class RuleTests : GameTest
 {
-    private static InGame InGame
-    {
-        get { return Object("InGame").GetComponent<InGame>(); }
-    }
-
-    private static void StartLevelOne()
-    {
-        Launch();
-        App.Instance.StartLevel(1);
-        Player.Run(1.2f);
-    }
-
     [Fact]
     public void StateModelTakesOnlyRegisteredChangesEndingTheOldStateAndIgnoresTheSameState()
     {
-        StartLevelOne();
+        StartLevel(1);
         Rabbit rabbit = InGame.Rabbit;
         var body = Object("Rabbit/Body").GetComponent<Animator>();
         Assert.False(rabbit.GetComponent<RabbitMove>().enabled);
@@ -52,7 +40,7 @@ public class RuleTests : GameTest
     [Fact]
     public void LandingAfterAFallOfMoreThanTenKillsAndASmallerFallDoesNot()
     {
-        StartLevelOne();
+        StartLevel(1);
         Rabbit rabbit = InGame.Rabbit;
         InGame.StateModel.CurrentState = InGameState.Playing;
 
@@ -122,7 +110,7 @@ public class RuleTests : GameTest
     [Fact]
     public void MapDataRoundTripKeepsEachPiecesParametersAndShippedLevelsReadBackByteForByte()
     {
-        StartLevelOne();
+        StartLevel(1);
         var map = Object("Map").GetComponent<Map>();
         var pieces = new (LevelComponentType Type, float[] Parameters)[]
         {
@@ -179,7 +167,7 @@ public class RuleTests : GameTest
     [Fact]
     public void CarrotsCountOnlyTheirThreeSlotsAPerfectPassNeedsAllAndARestartClearsThem()
     {
-        StartLevelOne();
+        StartLevel(1);
         InGameModel model = InGame.Model;
         InGame.StateModel.CurrentState = InGameState.Playing;
         model.GetCarrot(1);

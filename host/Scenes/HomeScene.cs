@@ -92,12 +92,7 @@ public static class HomeScene
         entry.LevelNumber = SceneKit.MakeText("Number", entry.gameObject);
         entry.TittlePanel = SceneKit.Make("Title", entry.gameObject);
         entry.CarrotAnimator = SceneKit.Make<Animator>("Carrots", entry.gameObject);
-        entry.Carrots = new List<Image>();
-        for (int i = 1; i <= 3; i++)
-        {
-            entry.Carrots.Add(SceneKit.Make<Image>("Carrot" + i, entry.CarrotAnimator.gameObject));
-        }
-
+        entry.Carrots = SceneKit.Images("Carrot", 3, entry.CarrotAnimator.gameObject);
         return entry;
     }
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -76,11 +75,8 @@ public static class LevelFactoryScene
     private static GameObject BuildEndFloorSetter(Transform endFloor)
     {
         var go = SceneKit.Make("EndFloorSetter");
-        go.layer = EditingLayer;
         go.transform.position = new Vector3(0f, 20f, 0f);
-        go.AddComponent<SpriteRenderer>().size = new Vector2(6f, 0.5f);
-        go.AddComponent<BoxCollider>();
-        go.AddComponent<ComponentSetter>();
+        Handle(go, new Vector2(6f, 0.5f));
         go.AddComponent<TransformLink>().Target = endFloor;
         return go;
     }
@@ -90,13 +86,18 @@ public static class LevelFactoryScene
     /// </summary>
     private static GameObject SpawnPointEditorPrefab()
     {
-        return _spawnPointEditorPrefab ?? (_spawnPointEditorPrefab = Player.Prefab("SpawnPointEditor", go =>
-        {
-            go.layer = EditingLayer;
-            go.AddComponent<SpriteRenderer>().size = new Vector2(0.8f, 1f);
-            go.AddComponent<BoxCollider>();
-            go.AddComponent<ComponentSetter>();
-        }));
+        return _spawnPointEditorPrefab ?? (_spawnPointEditorPrefab = Player.Prefab("SpawnPointEditor", go => Handle(go, new Vector2(0.8f, 1f))));
+    }
+
+    /// <summary>
+    /// What makes an object a handle the editor camera can pick and drag.
+    /// </summary>
+    private static void Handle(GameObject go, Vector2 size)
+    {
+        go.layer = EditingLayer;
+        go.AddComponent<SpriteRenderer>().size = size;
+        go.AddComponent<BoxCollider>();
+        go.AddComponent<ComponentSetter>();
     }
 
     private static void BuildHome(GameObject go)
@@ -176,28 +177,22 @@ public static class LevelFactoryScene
 
         private void OnGUI()
         {
-            GUILayout.Label("camera y " + Number(Camera.main.transform.position.y));
+            GUILayout.Label("camera y " + SceneKit.Number(Camera.main.transform.position.y));
             for (int i = 0; i < Map.SpawnPointParent.childCount; i++)
             {
-                Vector3 point = Map.SpawnPointParent.GetChild(i).localPosition;
-                GUILayout.Label("spawn point " + Number(point.x) + "," + Number(point.y));
+                GUILayout.Label("spawn point " + SceneKit.Point(Map.SpawnPointParent.GetChild(i).localPosition));
             }
 
-            GUILayout.Label("end floor " + Number(Map.EndFloor.localPosition.x) + "," + Number(Map.EndFloor.localPosition.y));
+            GUILayout.Label("end floor " + SceneKit.Point(Map.EndFloor.localPosition));
             foreach (LevelComponentBase piece in Map.GetComponentsInChildren<LevelComponentBase>())
             {
                 Transform t = piece.transform;
                 SpriteRenderer sprite = piece.GetComponent<SpriteRenderer>();
-                GUILayout.Label("piece " + piece.Type + " at " + Number(t.localPosition.x) + "," + Number(t.localPosition.y)
-                    + (sprite != null && sprite.drawMode == SpriteDrawMode.Sliced ? " size " + Number(sprite.size.x) + "x" + Number(sprite.size.y) : "")
-                    + " angle " + Number(t.localEulerAngles.z) + " scale " + Number(t.localScale.x) + "," + Number(t.localScale.y)
+                GUILayout.Label("piece " + piece.Type + " at " + SceneKit.Point(t.localPosition)
+                    + (sprite != null && sprite.drawMode == SpriteDrawMode.Sliced ? " size " + SceneKit.Number(sprite.size.x) + "x" + SceneKit.Number(sprite.size.y) : "")
+                    + " angle " + SceneKit.Number(t.localEulerAngles.z) + " scale " + SceneKit.Point(t.localScale)
                     + (piece.GetComponent<BoxCollider>() != null ? " editable" : ""));
             }
-        }
-
-        private static string Number(float value)
-        {
-            return value.ToString("0.##", CultureInfo.InvariantCulture);
         }
     }
 }

@@ -24,9 +24,9 @@ public static class LevelPieces
     /// Makes the Map: start ground and rainbow start, spawn and piece parents, end floor, coin
     /// generator with its group, and every piece prefab wired.
     /// </summary>
-    public static Map BuildMap(GameObject parent = null)
+    public static Map BuildMap()
     {
-        var map = SceneKit.Make<Map>("Map", parent);
+        var map = SceneKit.Make<Map>("Map");
         GameObject go = map.gameObject;
         map.SpawnPointParent = SceneKit.Make("SpawnPoints", go).transform;
         map.SpawnPoints = new List<Transform>();
@@ -238,7 +238,10 @@ public static class LevelPieces
         return collider;
     }
 
-    private static Transform Probe(string name, GameObject parent, float x)
+    /// <summary>
+    /// A point 0.2 above the object's base where a downward ray starts (rabbit ground checks, dog probes).
+    /// </summary>
+    public static Transform Probe(string name, GameObject parent, float x)
     {
         var probe = SceneKit.Make(name, parent).transform;
         probe.localPosition = new Vector3(x, 0.2f, 0f);

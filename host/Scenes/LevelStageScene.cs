@@ -71,19 +71,8 @@ public static class LevelStageScene
         SceneKit.Set(ui, "_levelNumberText", SceneKit.MakeText("LevelNumber", go));
         SceneKit.Set(ui, "_goldCoinText", SceneKit.MakeText("LevelCoins", go));
         SceneKit.Set(ui, "_ownCoinText", SceneKit.MakeText("OwnCoins", go));
-        SceneKit.Set(ui, "_carrots", Images("Carrot", 3, go));
-        SceneKit.Set(ui, "_keys", Images("Key", 2, go));
-    }
-
-    private static List<Image> Images(string name, int count, GameObject parent)
-    {
-        var images = new List<Image>();
-        for (int i = 1; i <= count; i++)
-        {
-            images.Add(SceneKit.Make<Image>(name + i, parent));
-        }
-
-        return images;
+        SceneKit.Set(ui, "_carrots", SceneKit.Images("Carrot", 3, go));
+        SceneKit.Set(ui, "_keys", SceneKit.Images("Key", 2, go));
     }
 
     private static void BuildSaveUI(GameObject go)
@@ -151,7 +140,7 @@ public static class LevelStageScene
         SceneKit.Set(move, "_upAcceleration", UpAcceleration);
         var input = go.AddComponent<RabbitInputController>();
         var ground = go.AddComponent<RabbitGround>();
-        SceneKit.Set(ground, "_chackPoints", new List<Transform> { CheckPoint("CheckLeft", go, -0.35f), CheckPoint("CheckRight", go, 0.35f) });
+        SceneKit.Set(ground, "_chackPoints", new List<Transform> { LevelPieces.Probe("CheckLeft", go, -0.35f), LevelPieces.Probe("CheckRight", go, 0.35f) });
         go.AddComponent<RabbitCollisionController>();
         var groundUpdater = go.AddComponent<RabbitGroundObjectUpdater>();
 
@@ -172,13 +161,6 @@ public static class LevelStageScene
         {
             part.enabled = false;
         }
-    }
-
-    private static Transform CheckPoint(string name, GameObject rabbit, float x)
-    {
-        var point = SceneKit.Make(name, rabbit).transform;
-        point.localPosition = new Vector3(x, 0.2f, 0f);
-        return point;
     }
 
     /// <summary>
@@ -236,7 +218,7 @@ public static class LevelStageScene
         rabbit.AddComponent<TransformLink>().Target = rabbitYY.transform;
 
         var digits = SceneKit.Make<NumberSetter>("LevelDigits", playingUI);
-        SceneKit.Set(digits, "_digits", Images("Digit", 3, digits.gameObject));
+        SceneKit.Set(digits, "_digits", SceneKit.Images("Digit", 3, digits.gameObject));
         var sprites = new List<Sprite>();
         for (int i = 0; i <= 9; i++)
         {

@@ -1,17 +1,12 @@
-using System.Threading;
-
 namespace Garlalor
 {
     public static class ThreadManagement
     {
-        private static int _mainThreadId;
-
         /// <summary>
-        /// Records the calling thread as the main thread.
+        /// App calls this at start; nothing in the game asks for the main thread later, so nothing is kept.
         /// </summary>
         public static void Initialize()
         {
-            _mainThreadId = Thread.CurrentThread.ManagedThreadId;
         }
     }
 }
