@@ -33,12 +33,12 @@ public class CameraBackgroundController : ElementBehavior<InGameCamera>
 	{
 		// Half of the highest level-component Y; the sky switch is centred on this height.
 		_halfMapDistance = GetHalfDistance();
+		_skyIndex = 0;
 		for (int i = 0; i < _backSkys.Count; i++)
 		{
 			_backSkys[i].SetAlpha((i != _skyIndex) ? 0 : 1);
 		}
 		base.Context.Rabbit.Model.OnArriveYValueChange += OnArriveYValueChange;
-		_skyIndex = 0;
 	}
 
 	private void OnDisable()

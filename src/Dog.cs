@@ -81,16 +81,16 @@ public class Dog : LevelComponentBase
 
     private bool IsLeftProbeGrounded()
     {
-        // Only colliders on layer 9 count as ground.
+        // Only colliders on layer 9 count as ground; a missed ray has no collider and distance 0.
         RaycastHit2D hit = Physics2D.Raycast(_probeLeft.position, Vector2.down, float.MaxValue, Velletec.TopFinding.Layers.onlyIncluding(9));
         float result = hit.distance;
-        return result < _detectGroundDistance;
+        return hit.collider != null && result < _detectGroundDistance;
     }
 
     private bool IsRightProbeGrounded()
     {
         RaycastHit2D hit = Physics2D.Raycast(_probeRight.position, Vector2.down, float.MaxValue, Velletec.TopFinding.Layers.onlyIncluding(9));
         float result = hit.distance;
-        return result < _detectGroundDistance;
+        return hit.collider != null && result < _detectGroundDistance;
     }
 }

@@ -23,7 +23,7 @@ public class EditLevelEntry : MonoBehaviour
     {
         _filePath = filepath;
         // Shows only the part after the last '/', for example "3.bytes".
-        _name.text = filepath.Substring(filepath.LastIndexOf('/') + 1);
+        _name.text = filepath.Substring(filepath.LastIndexOfAny(new[] { '/', '\\' }) + 1);
         _context = context;
     }
 

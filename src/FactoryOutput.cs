@@ -79,30 +79,35 @@ public class FactoryOutput : ElementBehavior<LevelFactory>, IObjectInspectable
     }
 
     /// <summary>
-    /// The next name is the file count plus one; with 3 files it gives "4.bytes".
+    /// The next name is the file count plus one; with 3 files it gives "4.bytes". A number already
+    /// taken, after an earlier file was deleted, is passed over.
     /// </summary>
     public string GetNewFileName()
     {
         string[] files = Directory.GetFiles(FilePath, "*.bytes");
-        return FilePath + "/" + (files.Length + 1) + ".bytes"; ;
+        int number = files.Length + 1;
+        while (File.Exists(FilePath + "/" + number + ".bytes"))
+        {
+            number++;
+        }
+        return FilePath + "/" + number + ".bytes"; ;
     }
 }
 
 /// <summary>
-/// Orders paths by the integer between the last '/' and the last '.', for example ".../10.bytes"
-/// sorts after ".../9.bytes".
+/// Orders paths by the integer between the last '/' or '\\' and the last '.', for example
+/// ".../10.bytes" sorts after ".../9.bytes".
 /// </summary>
 public class FileNameStringSorter : IComparer<string>
 {
     public int Compare(string x, string y)
     {
-        int xStrat = x.LastIndexOf('/') + 1;
+        int xStrat = x.LastIndexOfAny(new[] { '/', '\\' }) + 1;
         int xFileNumber = int.Parse(x.Substring(xStrat, x.LastIndexOf('.') - xStrat));
 
-        int yStrat = y.LastIndexOf('/') + 1;
+        int yStrat = y.LastIndexOfAny(new[] { '/', '\\' }) + 1;
         int yFileNumber = int.Parse(y.Substring(yStrat, y.LastIndexOf('.') - yStrat));
 
-        // Never returns 0, so equal numbers still come back as "greater".
-        return xFileNumber >= yFileNumber ? 1 : -1;
+        return xFileNumber.CompareTo(yFileNumber);
     }
 }

@@ -82,7 +82,7 @@ public class InGamePlayingUI : ElementUI<InGame>
         
         for (int i = 0; i < _keys.Count; i++)
         {
-            _keys[i].gameObject.SetActive(false);
+            _keys[i].gameObject.SetActive(i < Context.Rabbit.Model.KeyCount);
         }
     }
 

@@ -24,10 +24,10 @@ public class InGameResultController : ElementBehavior<InGame>
 
     private void HandleLevelPage()
     {
-        int page = PlayerDataStorage.GetCurrentPage();
+        int page = Context.Model.CurrentMap.CurrentLevel / 12;
 
-        // Each page holds 12 levels; winning level 12, 24 and so on moves the stored page forward,
-        // even when the level is replayed.
+        // Each page holds 12 levels; winning level 12, 24 and so on stores the page of the next
+        // level, even when the level is replayed.
         if (Context.Model.CurrentMap.CurrentLevel % 12 == 0)
         {
             PlayerDataStorage.SetCurrentPage(++page);

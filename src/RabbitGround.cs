@@ -104,8 +104,9 @@ public class RabbitGround : ElementBehavior<Rabbit>
     private void UpdateHit()
     {
         // Keeps the nearest non-trigger hit across all check points. If none hits, _hit keeps its
-        // value from an earlier step.
+        // collider from an earlier step but out of reach, so nothing counts as ground below.
         var minimumDistance = float.MaxValue;
+        _hit.distance = float.MaxValue;
         for (var i = 0; i < _chackPoints.Count; i++)
         {
             var hit = Physics2D.Raycast(_chackPoints[i].position,

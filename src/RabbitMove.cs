@@ -101,14 +101,14 @@ public class RabbitMove : ElementBehavior<Rabbit>, IObjectInspectable
     }
 
     /// <summary>
-    /// Gravity is subtracted once per step, not scaled by time, and the result is floored at
-    /// _maxDownSpeed. With defaults, 5 becomes -4.8, then -14.6, which is capped to -10.
+    /// Gravity is an acceleration, scaled by fixedDeltaTime like the hold boost, and the result is
+    /// floored at _maxDownSpeed. With defaults, 5 loses 0.196 a step and tops out after about 0.5 s.
     /// </summary>
     private void UpdateGravity()
     {
         if (_moveModel.IsGrounded == false)
         {
-            _moveModel.YVelocity = Mathf.Max(_maxDownSpeed, _moveModel.YVelocity - Gravity);
+            _moveModel.YVelocity = Mathf.Max(_maxDownSpeed, _moveModel.YVelocity - Gravity * Time.fixedDeltaTime);
         }
     }
 }

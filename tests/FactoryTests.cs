@@ -88,6 +88,8 @@ public class FactoryTests : GameTest
         File.Delete(SavePath(13));
         Do("click " + Entries + "Entry01/BtnEnterEdit", "click LevelFactory/EditingUI/BtnExit");
         Assert.False(Object("LevelFactory/Home/NextPage").activeSelf);
+
+        Assert.True(new FileNameStringSorter().Compare(@"C:\Saves\10.bytes", @"C:\Saves\9.bytes") > 0);
     }
 
     [Fact]
@@ -111,6 +113,10 @@ public class FactoryTests : GameTest
         Do("click LevelFactory/EditingUI/BtnExit", "click " + Entries + "Entry02/BtnEnterEdit");
         AssertNewLevel();
         Assert.Equal("3.bytes", TextOf(Entries + "Entry03/Name"));
+
+        File.Delete(SavePath(1));
+        Do("click LevelFactory/EditingUI/BtnExit", "click LevelFactory/Home/BtnEnterEditing");
+        Assert.Equal(SavePath(4), Factory.CurrentEditLevelPath);
     }
 
     [Fact]

@@ -38,7 +38,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void LandingAfterAFallOfMoreThanTenKillsAndASmallerFallDoesNot()
+    public void LandingAfterAFallOfMoreThanTenKillsASmallerFallDoesNotAndNothingBelowIsNoGround()
     {
         StartLevel(1);
         Rabbit rabbit = InGame.Rabbit;
@@ -50,10 +50,57 @@ public class RuleTests : GameTest
         Assert.Equal(0f, rabbit.Transform.position.y, 2);
         Assert.Equal(InGameState.Playing, InGame.StateModel.CurrentState);
 
+        // Past the start ground's right edge at 8.25.
+        rabbit.Spawn(new Vector3(12f, 0f, 0f));
+        Player.Run(0.5f);
+        Assert.False(rabbit.MoveModel.IsGrounded);
+        Assert.True(rabbit.Transform.position.y < -1f);
+
         rabbit.Spawn(new Vector3(6f, 10.25f, 0f));
         Player.Run(1.5f);
         Assert.Equal(InGameState.BallDead, InGame.StateModel.CurrentState);
         Assert.Equal(RabbitState.Dead, rabbit.StateModel.CurrentState);
+    }
+
+    [Fact]
+    public void DefaultGravityActsPerSecondSoATapJumpsOverAUnit()
+    {
+        StartLevel(1);
+        Rabbit rabbit = InGame.Rabbit;
+        var move = rabbit.GetComponent<RabbitMove>();
+        move.Gravity = 9.8f;
+        SceneKit.Set(move, "_jumpSpeed", 5f);
+        InGame.StateModel.CurrentState = InGameState.Playing;
+        Do("touch 540 960", "release");
+        float top = 0f;
+        for (int i = 0; i < 60; i++)
+        {
+            Player.Step(1 / 60f);
+            top = Mathf.Max(top, rabbit.Transform.position.y);
+        }
+
+        Assert.InRange(top, 1f, 2f);
+    }
+
+    [Fact]
+    public void TheDogTurnsAtBothEndsOfItsFloorAlsoWhereNothingIsBelow()
+    {
+        StartLevel(1);
+
+        // A floor from 8.5 to 12.5, reaching past the start ground's right edge at 8.25.
+        var map = Object("Map").GetComponent<Map>();
+        map.CreateLevelComponent(LevelComponentType.NormalFloor).transform.position = new Vector3(10.5f, 5f, 0f);
+        Transform dog = map.CreateLevelComponent(LevelComponentType.Dog).transform;
+        dog.position = new Vector3(10.5f, 5.25f, 0f);
+        float left = dog.position.x, right = left;
+        for (int i = 0; i < 600; i++)
+        {
+            Player.Step(1 / 60f);
+            (left, right) = (System.Math.Min(left, dog.position.x), System.Math.Max(right, dog.position.x));
+        }
+
+        Assert.InRange(left, 8.5f, 9.5f);
+        Assert.InRange(right, 11.5f, 12.5f);
     }
 
     [Fact]
@@ -86,6 +133,12 @@ public class RuleTests : GameTest
         Assert.False(offline);
         Lei31AdManager.Instance.RemoveControl.RemoveAd();
         Assert.False(ad.NeedPlayPassLevelAd);
+
+        Quit();
+        Launch();
+        Assert.True(Object("Home/HomeScreen").activeSelf);
+        Lei31AdManager.Instance.ShowSaveRewardVideo();
+        Assert.Equal("", Errors.ToString());
     }
 
     [Fact]

@@ -11,10 +11,10 @@ using UnityEngine.UI;
 public static class LevelStageScene
 {
     /// <summary>
-    /// Rabbit tuning as the scene holds it: gravity is taken off the speed once per physics step, so
-    /// a tap jumps about 2 units, a jump held 0.4 s about 4.5, a mushroom about 8.
+    /// Rabbit tuning as the scene holds it: gravity 25 units/s², so a tap jumps about 2 units, a
+    /// jump held 0.4 s about 4.5, a mushroom about 8.
     /// </summary>
-    private const float Gravity = 0.5f;
+    private const float Gravity = 25f;
 
     private const float JumpSpeed = 10f;
 

@@ -19,17 +19,17 @@ namespace Velletec
 		
 		public void ShowBanner ()
 		{
-			_selecter.SelectControl (AdUnitType.Banner).ShowBanner ();
+			_selecter?.SelectControl (AdUnitType.Banner).ShowBanner ();
 		}
 
 		public void ShowInterstitial ()
 		{
-			_selecter.SelectControl (AdUnitType.Interstitial).ShowInterstitial ();
+			_selecter?.SelectControl (AdUnitType.Interstitial).ShowInterstitial ();
 		}
 
 		public void ShowSaveRewardVideo ()
 		{
-			_selecter.SelectControl (AdUnitType.RewardVideo).ShowSaveRewardVideo ();
+			_selecter?.SelectControl (AdUnitType.RewardVideo).ShowSaveRewardVideo ();
 		}
 
 		/// <summary>
@@ -38,7 +38,7 @@ namespace Velletec
 		/// </summary>
 		public void ShowGetCoinRewardVideo ()
 		{
-			_selecter.SelectControl (AdUnitType.RewardVideo).ShowGetCoinRewardVideo ();
+			_selecter?.SelectControl (AdUnitType.RewardVideo).ShowGetCoinRewardVideo ();
 		}
 
 		/// <summary>
@@ -72,12 +72,15 @@ namespace Velletec
 				}
 			}
 
-			// Providers are initialised before the selecter's first MoveNextUnit touches them.
+			// Providers are initialised before the selecter's first MoveNextUnit touches them. With
+			// none (ads removed or no provider open) there is no selecter, and every show does nothing.
 			for (int i = 0; i < _abstructAdControls.Count; i++) {
 				_abstructAdControls [i].AwakeInit ();
 			}
 							
-			_selecter = new AdSelecter (_abstructAdControls);
+			if (_abstructAdControls.Count > 0) {
+				_selecter = new AdSelecter (_abstructAdControls);
+			}
 		}
 	}
 }
