@@ -95,7 +95,7 @@ public class FactoryOutput : ElementBehavior<LevelFactory>, IObjectInspectable
 }
 
 /// <summary>
-/// Orders paths by the integer between the last '/' or '\\' and the last '.', for example
+/// Orders paths by the integer between the last '/' or '\' and the last '.', for example
 /// ".../10.bytes" sorts after ".../9.bytes".
 /// </summary>
 public class FileNameStringSorter : IComparer<string>
