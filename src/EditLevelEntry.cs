@@ -22,7 +22,7 @@ public class EditLevelEntry : MonoBehaviour
     public void SetData(string filepath, LevelFactory context)
     {
         _filePath = filepath;
-        // Shows only the part after the last '/', for example "3.bytes".
+        // Shows only the part after the last '/' or '\', for example "3.bytes".
         _name.text = filepath.Substring(filepath.LastIndexOfAny(new[] { '/', '\\' }) + 1);
         _context = context;
     }
